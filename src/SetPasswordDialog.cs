@@ -70,9 +70,9 @@ namespace Fireworks
 
             try
             {
-                // int.Parse also accepts a leading sign, so "-123" passes the length check and is
-                // caught by the range test below.
-                int i = int.Parse(Pass);
+                // NumberStyles.None takes digits only, so a sign such as "+123" or "-123" is
+                // rejected as not a number.
+                int i = int.Parse(Pass, System.Globalization.NumberStyles.None);
 
                 if ((i < 0) || (i > 9999))
                 {

@@ -74,7 +74,8 @@ namespace Fireworks.FireKit
             int week = day / 7;
             int day2 = day % 7;
 
-            return "teszt";
+            // "MM:SS.cc", as FireTimeConverter reads it back; the minutes run on past an hour.
+            return string.Format("{0:d2}:{1:d2}.{2:d2}", minute, sec2, ms2 / 10);
         }
 
         /// <summary>

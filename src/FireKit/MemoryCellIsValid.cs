@@ -1,0 +1,8 @@
+namespace Fireworks.FireKit
+{
+    public enum MemoryCellIsValid
+    {
+        Valid,
+        Invalid
+    }
+}
