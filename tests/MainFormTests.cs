@@ -2,6 +2,7 @@ using Xunit;
 
 namespace Fireworks.Tests
 {
+    [Collection("Windows")]
     public class MainFormTests
     {
         [Fact]

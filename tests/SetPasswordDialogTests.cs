@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Fireworks.Tests
 {
+    [Collection("Windows")]
     public class SetPasswordDialogTests
     {
         [Fact]
