@@ -41,8 +41,11 @@ namespace Fireworks.Tests
             }
             using (ControllerLink Echo = new ControllerLink("cat"))
             {
-                Exception Error = Assert.Throws<Exception>(() => new FireworksDevice().Open(Echo.PortName));
+                FireworksDevice Refused = new FireworksDevice();
+                Assert.False(Refused.IsConnectionOK);
+                Exception Error = Assert.Throws<Exception>(() => Refused.Open(Echo.PortName));
                 Assert.Equal("Kapcsolódás: CommunicationTest:A dsPIC nem válaszol, valószínüleg nem fut! SIKERTELEN.", Error.Message);
+                Assert.False(Refused.IsConnectionOK);
             }
         }
 

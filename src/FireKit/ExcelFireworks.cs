@@ -38,8 +38,17 @@ namespace Fireworks.FireKit
 
             // The third argument opens the workbook read-only, so Save cannot write to the same
             // file that was opened this way.
-            XlWorkBook = XlApp.Workbooks.Open(fullName,
+            try
+            {
+                XlWorkBook = XlApp.Workbooks.Open(fullName,
                               0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+            }
+            catch
+            {
+                XlApp.Quit();
+                RealseObject(XlApp);
+                throw;
+            }
         }
 
         /// <summary>
@@ -412,7 +421,7 @@ namespace Fireworks.FireKit
         {
             // The workbook is closed before Excel is quit, and the COM references are released in
             // the order sheet, workbook, application.
-            XlWorkBook.Close(true, MisValue, MisValue);
+            XlWorkBook.Close(false, MisValue, MisValue);
             XlApp.Quit();
 
             RealseObject(XlWorkSheet); // memóriaátvizsgálás, és felszabadítás

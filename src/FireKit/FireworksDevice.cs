@@ -34,7 +34,7 @@ namespace Fireworks.FireKit
 
         public bool IsConnectionOK
         {
-            get{return this.SP.IsOpen; }
+            get{return this.SP != null && this.SP.IsOpen; }
             
         }
         
@@ -56,6 +56,10 @@ namespace Fireworks.FireKit
             catch (Exception ex)
             {
                 string s = "Kapcsolódás: ";
+                if (this.SP != null)
+                {
+                    this.SP.Close();
+                }
                 if (this.OnCommunicatonEvent != null)
                 {
                     this.OnCommunicatonEvent(s + ex.Message);
@@ -91,6 +95,7 @@ namespace Fireworks.FireKit
                 {
                     OnCommunicatonEvent("Connect:Utoljára használt port megnyitása sikeres.");
                 }
+                return;
                 
             }
             catch (Exception ex)//ha nem sikerült a másik portot próbálunk ki
@@ -400,6 +405,11 @@ namespace Fireworks.FireKit
                 throw new Exception("GetMemoryInfo: Az eszköz válasza hibás.");
             }
 
+            if (RecvString == "INFO FAIL MEM CELL OUT OF RANGE")
+            {
+                throw new Exception(RecvString);
+            }
+
             mi.MemoryCellID = int.Parse(RecvArray[1], System.Globalization.NumberStyles.AllowHexSpecifier);
 
             mi.InProgMode = int.Parse(RecvArray[2], System.Globalization.NumberStyles.AllowHexSpecifier);
@@ -428,12 +438,6 @@ namespace Fireworks.FireKit
             // underscores.
             mi.ProgramName = RecvArray[6];
             
-
-            if (RecvString == "INFO FAIL MEM CELL OUT OF RANGE")
-            {
-                throw new Exception(RecvString);
-            }
-
 
             return mi;
         }
@@ -650,6 +654,11 @@ namespace Fireworks.FireKit
             string RecvString = string.Empty;
 
             RecvString = this.SP.ReadLine();
+
+            if (RecvString != "OK")
+            {
+                throw new Exception("Jelszó módosítás sikertelen.");
+            }
 
             if (this.OnCommunicatonEvent != null)
             {
