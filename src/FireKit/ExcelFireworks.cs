@@ -201,7 +201,6 @@ namespace Fireworks.FireKit
         public List<string> GetWorkSheetName()
         {
             List<string> _Worksheetname = new List<string>();
-            int WSCount = XlWorkBook.Worksheets.Count;
             for (int i = 1; i <= XlWorkBook.Worksheets.Count; i++)
             {
                 // Each sheet is assigned to XlWorkSheet in turn, so after this loop XlWorkSheet
@@ -247,7 +246,7 @@ namespace Fireworks.FireKit
                     {
                         _numberString = (((range.Cells[row, 1] as Excel.Range).Value2).ToString());
                     }
-                    catch (NullReferenceException e) // Sorszam hiányzik!
+                    catch (NullReferenceException) // Sorszam hiányzik!
                     {
                         error = true;
                         if (OnWorkSheetReadFail != null)
@@ -442,7 +441,7 @@ namespace Fireworks.FireKit
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 obj = null;
             }

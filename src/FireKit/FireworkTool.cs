@@ -67,12 +67,6 @@ namespace Fireworks.FireKit
             int ms2 = ms % 1000;
             int minute = sec / 60;
             int sec2 = sec % 60;
-            int hours = minute / 60;
-            int minute2 = minute % 60;
-            int day = hours / 24;
-            int hours2 = hours % 24;
-            int week = day / 7;
-            int day2 = day % 7;
 
             // "MM:SS.cc", as FireTimeConverter reads it back; the minutes run on past an hour.
             return string.Format("{0:d2}:{1:d2}.{2:d2}", minute, sec2, ms2 / 10);
