@@ -166,9 +166,8 @@ namespace Fireworks.FireKit
         /// </summary>
         public void CommunicationTest()
         {
-            string s = string.Empty;
             this.SP.WriteLine("AT");
-            s = this.SP.ReadLine();
+            string s = this.SP.ReadLine();
 
             if (s == "OK")
             {
@@ -358,9 +357,7 @@ namespace Fireworks.FireKit
 
                 this.SP.WriteLine(SendData);
 
-                string RecvString = string.Empty;
-
-                RecvString = this.SP.ReadLine();
+                string RecvString = this.SP.ReadLine();
 
                 if (RecvString == "SETMEM FAIL RECORD OUT OF RANGE")
                 {
@@ -394,9 +391,7 @@ namespace Fireworks.FireKit
             this.SP.WriteLine(cmd);
 
 
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             string[] RecvArray = RecvString.Split(' ');
 
@@ -448,9 +443,7 @@ namespace Fireworks.FireKit
 
             this.SP.WriteLine(cmd);
 
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if (RecvString == "WREND FAIL INVALID CELL")
             {
@@ -474,9 +467,7 @@ namespace Fireworks.FireKit
 
             this.SP.WriteLine(cmd);
 
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if (RecvString != "OK")
             {
@@ -490,8 +481,7 @@ namespace Fireworks.FireKit
             string cmd = string.Format("VALID {0:x1}", (int)MemoryCell);
             this.SP.WriteLine(cmd);
 
-            string RecvString = string.Empty;
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if ( OnCommunicatonEvent != null)
             {
@@ -533,9 +523,7 @@ namespace Fireworks.FireKit
             this.SP.WriteLine(cmd);
 
 
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if (this.OnCommunicatonEvent != null)
             {
@@ -565,14 +553,12 @@ namespace Fireworks.FireKit
 
             DateTime RetDateTime = DateTime.Now;
 
-            string cmd = string.Format("GETTIME");
+            string cmd = "GETTIME";
 
             this.SP.WriteLine(cmd);
 
 
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if (this.OnCommunicatonEvent != null)
             {
@@ -651,9 +637,7 @@ namespace Fireworks.FireKit
             this.SP.WriteLine(cmd);
 
  
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             if (RecvString != "OK")
             {
@@ -673,14 +657,12 @@ namespace Fireworks.FireKit
         public void ReadPassword(out bool IsEnable, out string Password)
         {
 
-            string cmd = string.Format("RDPASS");
+            string cmd = "RDPASS";
 
             this.SP.WriteLine(cmd);
 
   
-            string RecvString = string.Empty;
-
-            RecvString = this.SP.ReadLine();
+            string RecvString = this.SP.ReadLine();
 
             string[] RecvArray = RecvString.Split(' ');
 
