@@ -44,7 +44,7 @@ namespace Fireworks
         /// <summary>
         /// Elvégzi a feladatot; a hibát úgy mutatja, ahogy a program többi része.
         /// </summary>
-        private void Job(Action Work)
+        private void TryRun(Action Work)
         {
             try
             {
@@ -70,7 +70,7 @@ namespace Fireworks
 
         private void btnConnect_Click(object sender, EventArgs e)
         {
-            Job(() => Device.Connect());
+            TryRun(() => Device.Connect());
         }
 
         private void btnSample_Click(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace Fireworks
             {
                 return;
             }
-            Job(() =>
+            TryRun(() =>
             {
                 ExcelFireworks Sample = new ExcelFireworks();
                 Sample.Create();
@@ -95,7 +95,7 @@ namespace Fireworks
             {
                 return;
             }
-            Job(() =>
+            TryRun(() =>
             {
                 CloseWorkBook();
                 comboSheets.Items.Clear();
@@ -109,7 +109,7 @@ namespace Fireworks
 
         private void btnRead_Click(object sender, EventArgs e)
         {
-            Job(() =>
+            TryRun(() =>
             {
                 FireProgram = null;
                 listRecords.Items.Clear();
@@ -130,7 +130,7 @@ namespace Fireworks
 
         private void btnSend_Click(object sender, EventArgs e)
         {
-            Job(() =>
+            TryRun(() =>
             {
                 if (FireProgram == null)
                 {
@@ -143,7 +143,7 @@ namespace Fireworks
 
         private void btnInfo_Click(object sender, EventArgs e)
         {
-            Job(() =>
+            TryRun(() =>
             {
                 MemoryCellInfo Info = Device.GetMemoryInfo(SelectedCell);
                 Log(string.Format("Memória cella {0}: név: {1}, programozás alatt: {2}, rekordok: {3}, állapot: {4}, érvényesség: {5}",
@@ -153,7 +153,7 @@ namespace Fireworks
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            Job(() =>
+            TryRun(() =>
             {
                 Device.DeleteProgram(SelectedCell);
                 Log("Memória cella törölve: " + SelectedCell);
@@ -162,17 +162,17 @@ namespace Fireworks
 
         private void btnSyncTime_Click(object sender, EventArgs e)
         {
-            Job(() => Device.SyncDateTime());
+            TryRun(() => Device.SyncDateTime());
         }
 
         private void btnGetTime_Click(object sender, EventArgs e)
         {
-            Job(() => Log("A gép ideje: " + Device.GetDateTime()));
+            TryRun(() => Log("A gép ideje: " + Device.GetDateTime()));
         }
 
         private void btnPassword_Click(object sender, EventArgs e)
         {
-            Job(() =>
+            TryRun(() =>
             {
                 bool PasswordEnabled;
                 string Password;
@@ -199,7 +199,7 @@ namespace Fireworks
 
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Job(CloseWorkBook);
+            TryRun(CloseWorkBook);
         }
     }
 }
