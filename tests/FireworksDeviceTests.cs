@@ -15,7 +15,7 @@ namespace Fireworks.Tests
             Program.Records = new List<TFireRecord>();
             for (int i = 0; i < Count; i++)
             {
-                Program.Records.Add(new TFireRecord(i + 1, i * 10, string.Empty, GroupNameType.B, i % 40 + 1));
+                Program.Records.Add(new TFireRecord(i + 1, i * 10, string.Empty, GroupNameType.B, i % TFireRecord.ChannelMax + 1));
             }
             return Program;
         }
